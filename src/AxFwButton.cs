@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using Fonts = System.Drawing.Font;
-using Pictures = System.Drawing.Image;
-
 [assembly : System.Security.AllowPartiallyTrustedCallers()]
 
 namespace AxFWBUTTONLib
@@ -75,13 +72,13 @@ namespace AxFWBUTTONLib
 		[Browsable(true)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		[ComAliasName("stdole.IFontDisp")]
-		public override Fonts Font
+		public override Font Font
 		{
 			get 
 			{
 				if (ocx != null && PropsValid())
 				{
-					return (Fonts)GetFontFromIFont(ocx.Font);
+					return GetFontFromIFont(ocx.Font);
 				};
 				return base.Font;
 			}
@@ -147,7 +144,7 @@ namespace AxFWBUTTONLib
 		[DispId(-523)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		[ComAliasName("stdole.IPictureDisp")]
-		public virtual Pictures Picture
+		public virtual Image Picture
 		{
 			get 
 			{
@@ -155,7 +152,7 @@ namespace AxFWBUTTONLib
 				{
 					throw new AxHost.InvalidActiveXStateException("Picture", AxHost.ActiveXInvokeKind.PropertyGet);
 				}
-				return (Pictures)GetPictureFromIPicture(ocx.Picture);
+				return GetPictureFromIPicture(ocx.Picture);
 			}
 			set 
 			{
