@@ -54,7 +54,7 @@ namespace AxFWBUTTONLib
 				if (ocx != null && PropsValid())
 				{
 					return GetColorFromOleColor(ocx.BackColor);
-				};
+				}
 				return base.BackColor;
 			}
 			set 
@@ -79,7 +79,7 @@ namespace AxFWBUTTONLib
 				if (ocx != null && PropsValid())
 				{
 					return GetFontFromIFont(ocx.Font);
-				};
+				}
 				return base.Font;
 			}
 			set 
@@ -104,7 +104,7 @@ namespace AxFWBUTTONLib
 				if (ocx != null && PropsValid())
 				{
 					return GetColorFromOleColor(ocx.ForeColor);
-				};
+				}
 				return base.ForeColor;
 			}
 			set 
