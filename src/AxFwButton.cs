@@ -393,20 +393,17 @@ namespace AxFWBUTTONLib
 
 		public virtual void OnButtonDown()
 		{
-			EventArgs e = new EventArgs();
-			parent.RaiseOnOnButtonDown(parent, e);
+			parent.RaiseOnOnButtonDown(parent, new EventArgs());
 		}
 
 		public virtual void OnButtonUp()
 		{
-			EventArgs e = new EventArgs();
-			parent.RaiseOnOnButtonUp(parent, e);
+			parent.RaiseOnOnButtonUp(parent, new EventArgs());
 		}
 
 		public virtual void OnClick()
 		{
-			EventArgs e = new EventArgs();
-			parent.RaiseOnOnClick(parent, e);
+			parent.RaiseOnOnClick(parent, new EventArgs());
 		}
 
 	}
